@@ -1,0 +1,5 @@
+using System.Web.UI;
+
+public partial class Root_Logout : Page
+{
+}

@@ -1,0 +1,4 @@
+using Common;
+
+public partial class Root_BagLabelPrint: System.Web.UI.Page
+{ }

@@ -1,7 +1,7 @@
 using System;
 using System.Web.UI.WebControls;
 
-public partial class RootDispatch : System.Web.UI.Page
+public partial class Root_Dispatch : System.Web.UI.Page
 {
     /// <summary>
     /// Renders one dispatch's delivery note from the DispatchId query value; it is read raw here
@@ -35,9 +35,9 @@ public partial class RootDispatch : System.Web.UI.Page
         DataBind();
 
         NumberOfBagsLabel.Text = deliveryNoteInfo.NumberOfBagsInDispatch.ToString();
-        // The ID is URL-encoded so characters like '&' or spaces stay inside the Code parameter of
+        // The ID is URL-encoded so characters like '&' or spaces stay inside the value parameter of
         // the barcode handler.
-        BarcodeLabel.ImageUrl = "GenerateBarCode.ashx?Code=" + Server.UrlEncode(DispatchId);
+        BarcodeLabel.ImageUrl = "/Handlers/BarcodeHandler.ashx?type=Dispatch&value=" + Server.UrlEncode(DispatchId);
 
     }
 }

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="Dispatch.aspx.cs" Inherits="RootDispatch"
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Dispatch.aspx.cs" Inherits="RootDispatch"
     Theme="PersonalLaundryPrinting"  Title="Personal Laundry" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
@@ -16,7 +16,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
-    
+    <asp:ScriptManager ID="ScriptManager1" runat="server" />
     <table width="100%" cellpadding="0" border="1">
         <tr>
             <td>

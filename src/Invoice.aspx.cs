@@ -103,7 +103,9 @@ public partial class Root_Invoice : System.Web.UI.Page
         // The literal text written between controls opens and closes the HTML table and paragraph
         // structure, so controls and literals must be added in exactly this order. Moving one
         // control moves it into a different cell or row.
+        AddText(form1, "\r\n        <table width=\"100%\" cellpadding=\"0\" border=\"1\">\r\n            <tr>\r\n                <td colspan=\"2\">\r\n                    <p align=\"right\">DISPATCH ID:\r\n                        ");
         form1.Controls.Add(DispatchIdLabel);
+        AddText(form1, "\r\n                    </p>\r\n                    <p class=\"dispatch_list_block\">\r\n                        INVOICE</p>\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td>\r\n                    <p class=\"lineheightSmall\">\r\n                        ");
         form1.Controls.Add(CompanyAddressLabel);
         AddText(form1, "\r\n                    </p>\r\n                    <p class=\"lineheightSmall\">\r\n                        ");
         form1.Controls.Add(CompanyEmailLabel);
@@ -125,6 +127,7 @@ public partial class Root_Invoice : System.Web.UI.Page
         form1.Controls.Add(CustomerAddressCity);
         AddText(form1, "\r\n                        ");
         form1.Controls.Add(CustomerAddressPostCode);
+        AddText(form1, "\r\n                    </p>\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td colspan=\"2\">\r\n                    <table width=\"100%\" class=\"listings_table\">\r\n                        ");
         // The header rows, repeaters and total rows render <tr> elements, so they have to stay
         // inside the literal table markup that surrounds them.
         form1.Controls.Add(LaundryLabel);
@@ -138,13 +141,14 @@ public partial class Root_Invoice : System.Web.UI.Page
         form1.Controls.Add(fnbLabel);
         AddText(form1, "\r\n                        ");
         form1.Controls.Add(FNBRepeater);
-        // SubTotalLabel and VATLabel are added with no literal markup around them, so their text
-        // lands directly between the table rows.
+        // SubTotalLabel, VATLabel and TotalLabel each stand in the price cell of a captioned row.
+        AddText(form1, "\r\n                        <tr>\r\n                            <td class=\"header\">SUB-TOTAL</td>\r\n                            <td class=\"header invoice_price\">\r\n                                ");
         form1.Controls.Add(SubTotalLabel);
+        AddText(form1, "\r\n                            </td>\r\n                        </tr>\r\n                        <tr>\r\n                            <td class=\"header\">VAT (14%)</td>\r\n                            <td class=\"header invoice_price\">\r\n                                ");
         form1.Controls.Add(VATLabel);
-        AddText(form1, "\r\n                        </tr>\r\n                        <tr>\r\n                            <td class=\"header\">TOTAL</td>\r\n                            <td class=\"header invoice_price\">\r\n                                ");
+        AddText(form1, "\r\n                            </td>\r\n                        </tr>\r\n                        <tr>\r\n                            <td class=\"header\">TOTAL</td>\r\n                            <td class=\"header invoice_price\">\r\n                                ");
         form1.Controls.Add(TotalLabel);
-        AddText(form1, "\r\n                        </tr>\r\n                        <tr>\r\n                            <td colspan=\"2\">&nbsp;</td>\r\n                        </tr>\r\n                        ");
+        AddText(form1, "\r\n                            </td>\r\n                        </tr>\r\n                        <tr>\r\n                            <td colspan=\"2\">&nbsp;</td>\r\n                        </tr>\r\n                        ");
         form1.Controls.Add(laundryTotal);
         AddText(form1, "\r\n                        ");
         form1.Controls.Add(linenTotal);

@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Common;
 
-public partial class Root_BagLabelsPrint : System.Web.UI.Page
+public partial class Root_BagLabelPrint : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="BarcodeHandler.ashx.cs" Class="BarcodeHandler" %>

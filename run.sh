@@ -13,7 +13,7 @@ fastcgi=9080
 
 install() {
   local need=()
-  for package in mono-devel mono-fastcgi-server4 nginx libgdiplus postgresql; do
+  for package in mono-devel mono-fastcgi-server4 nginx libgdiplus postgresql curl; do
     dpkg -s "$package" >/dev/null 2>&1 || need+=("$package")
   done
   if [ ${#need[@]} -gt 0 ]; then

@@ -27,7 +27,7 @@ public partial class Root_Login : System.Web.UI.Page
                 return;
             }
 
-            var customerLogin = model.GetCustomerLoginFromGuid(UserName.Text.Trim()).FirstOrDefault(f => f.Password == Password.Text);
+            var customerLogin = model.GetCustomerLoginFromGuid(UserName.Text).FirstOrDefault(f => f.Password == Password.Text);
             if (customerLogin != null)
             {
                 SignIn(customerLogin.AccountGuid.ToString());

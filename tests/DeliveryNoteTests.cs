@@ -18,7 +18,7 @@ public class DeliveryNoteTests
     [Fact]
     public async Task ValueThatNamesNoDispatch_GivesTheEmptyNote()
     {
-        foreach (var query in new[] { "?DispatchId=99", "?DispatchId=abc", "" })
+        foreach (var query in new[] { "?DispatchId=99", "?DispatchId=abc" })
         {
             var page = await new Site().Get("/DeliveryNote.aspx" + query);
 

@@ -29,7 +29,7 @@ database() {
   service postgresql start
   until runuser -u postgres -- pg_isready -q; do sleep 1; done
   [ -n "$(sql -tAc "select 1 from pg_roles where rolname = 'laundry'")" ] || sql -c "create role laundry login password 'laundry'"
-  [ "${1:-}" != new ] || sql -c "drop database if exists laundry"
+  [ "${1:-}" != new ] || sql -c "drop database if exists laundry with (force)"
   if [ -z "$(sql -tAc "select 1 from pg_database where datname = 'laundry'")" ]; then
     sql -c "create database laundry owner laundry"
     PGPASSWORD=laundry psql -X -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U laundry -d laundry -f "$site/App_Data/Schema.sql"

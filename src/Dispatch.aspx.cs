@@ -70,15 +70,15 @@ public partial class RootDispatch : System.Web.UI.Page
 
             DispatchIdLabel.Text = invoice.InvoiceId.ToString().PadLeft(4, '0');
 
-            CustomerName.Text = invoice.Customer.Name;
+            CustomerName.Text = Server.HtmlEncode(invoice.Customer.Name);
 
             DateLabel.Text += "&nbsp;&nbsp;&nbsp;" + invoice.Workload.DateCreated.ToShortDateString();
             TimeLabel.Text += "&nbsp;&nbsp;&nbsp;" + invoice.Workload.DateCreated.ToShortTimeString();
 
-            CustomerAddressLine1.Text = invoice.Customer.AddressLine1;
-            CustomerAddressLine2.Text = invoice.Customer.AddressLine2;
-            CustomerAddressCity.Text = invoice.Customer.AddressCity;
-            CustomerAddressPostCode.Text = invoice.Customer.AddressPostCode;
+            CustomerAddressLine1.Text = Server.HtmlEncode(invoice.Customer.AddressLine1);
+            CustomerAddressLine2.Text = Server.HtmlEncode(invoice.Customer.AddressLine2);
+            CustomerAddressCity.Text = Server.HtmlEncode(invoice.Customer.AddressCity);
+            CustomerAddressPostCode.Text = Server.HtmlEncode(invoice.Customer.AddressPostCode);
 
             var invoiceItems = model.vwDeliveryNoteCategoriesByBagSeals.Where(b => b.InvoiceId == Id).ToList();
             if (invoiceItems.Count == 0) return;
@@ -113,17 +113,17 @@ public partial class RootDispatch : System.Web.UI.Page
             // The id is shown as is, with no zero padding.
             DispatchIdLabel.Text = Id.ToString();
 
-            CustomerName.Text = dispatch.Invoice.Customer.Name;
+            CustomerName.Text = Server.HtmlEncode(dispatch.Invoice.Customer.Name);
 
             // The date comes from the workload, but the time is the current time at render. Both
             // are appended to the text the markup already gives these labels.
             DateLabel.Text += "&nbsp;&nbsp;&nbsp;" + dispatch.Invoice.Workload.DateCreated.ToShortDateString();
             TimeLabel.Text += "&nbsp;&nbsp;&nbsp;" + DateTime.Now.ToShortTimeString();
 
-            CustomerAddressLine1.Text = dispatch.Invoice.Customer.AddressLine1;
-            CustomerAddressLine2.Text = dispatch.Invoice.Customer.AddressLine2;
-            CustomerAddressCity.Text = dispatch.Invoice.Customer.AddressCity;
-            CustomerAddressPostCode.Text = dispatch.Invoice.Customer.AddressPostCode;
+            CustomerAddressLine1.Text = Server.HtmlEncode(dispatch.Invoice.Customer.AddressLine1);
+            CustomerAddressLine2.Text = Server.HtmlEncode(dispatch.Invoice.Customer.AddressLine2);
+            CustomerAddressCity.Text = Server.HtmlEncode(dispatch.Invoice.Customer.AddressCity);
+            CustomerAddressPostCode.Text = Server.HtmlEncode(dispatch.Invoice.Customer.AddressPostCode);
 
             var invoiceItems = model.vwDeliveryNoteCategoriesByBagSeal2.Where(b => b.DeliveryId == Id).ToList();
             // With no seal rows, the bag count and barcode stay unset while the header fields are

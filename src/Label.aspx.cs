@@ -28,7 +28,7 @@ public partial class Root_BagLabelPrint : System.Web.UI.Page
             var workload = model.Workloads.FirstOrDefault(c => c.WorkloadId == bag.WorkloadId && c.CustomerId == customerLogin.CustomerId);
             if (bag == null || workload == null) return;
 
-            NameLabel.Text = workload.Customer.Name;
+            NameLabel.Text = Server.HtmlEncode(workload.Customer.Name);
             DateLabel.Text = DateTime.Now.ToShortDateString();
             BagLabel.Text = bag.UniqueReference;
             // The barcode carries the numeric bag id, not the UniqueReference printed above it.

@@ -138,7 +138,7 @@ public partial class PersonalMaster : MasterPage
             if (customer == null) return;
 
             LoginType = LoginTypeEnum.Customer;
-            CustomerName.Text = customer.Name;
+            CustomerName.Text = Server.HtmlEncode(customer.Name);
         }
     }
 }

@@ -94,17 +94,17 @@ public partial class Root_Invoice : System.Web.UI.Page
             CompanyEmailLabel.Text = string.Format("Email: {0}", Settings.CompanyEmail);
             CompanyVATNumberLabel.Text = string.Format("VAT Number: {0}", Settings.CompanyVatNumber);
             DispatchIdLabel.Text = Id.ToString();
-            CustomerName.Text = customer.Name;
+            CustomerName.Text = Server.HtmlEncode(customer.Name);
             BarcodeLabel.ImageUrl = string.Format("/Handlers/BarcodeHandler.ashx?type=Dispatch&value={0}", Id);
 
             // Appends to text already set in markup, which is why this runs only on the first
             // request.
             DateLabel.Text += string.Format("&nbsp;&nbsp;&nbsp;{0}", deliveryDate.ToShortDateString());
             TimeLabel.Text += string.Format("&nbsp;&nbsp;&nbsp;{0}", deliveryDate.ToShortTimeString());
-            CustomerAddressLine1.Text = customer.AddressLine1;
-            CustomerAddressLine2.Text = customer.AddressLine2;
-            CustomerAddressCity.Text = customer.AddressCity;
-            CustomerAddressPostCode.Text = customer.AddressPostCode;
+            CustomerAddressLine1.Text = Server.HtmlEncode(customer.AddressLine1);
+            CustomerAddressLine2.Text = Server.HtmlEncode(customer.AddressLine2);
+            CustomerAddressCity.Text = Server.HtmlEncode(customer.AddressCity);
+            CustomerAddressPostCode.Text = Server.HtmlEncode(customer.AddressPostCode);
 
             // Laundry & Linen Repeaters
             List<GetWorkloadInventoryForDispatches_Result> workloadItems = dataModel.GetWorkloadInventoryForDispatches(Id).ToList();
@@ -206,17 +206,17 @@ public partial class Root_Invoice : System.Web.UI.Page
             CompanyEmailLabel.Text = string.Format("Email: {0}", Settings.CompanyEmail);
             CompanyVATNumberLabel.Text = string.Format("VAT Number: {0}", Settings.CompanyVatNumber);
             DispatchIdLabel.Text = invoiceId.ToString();
-            CustomerName.Text = invoice.Customer.Name;
+            CustomerName.Text = Server.HtmlEncode(invoice.Customer.Name);
             // The barcode uses the invoice id, while the label may show the view's id when that
             // row exists.
             BarcodeLabel.ImageUrl = string.Format("/Handlers/BarcodeHandler.ashx?type=Invoice&value={0}", invoice.InvoiceId);
 
             DateLabel.Text += string.Format("&nbsp;&nbsp;&nbsp;{0}", deliveryDate.ToShortDateString());
             TimeLabel.Text += string.Format("&nbsp;&nbsp;&nbsp;{0}", deliveryDate.ToShortTimeString());
-            CustomerAddressLine1.Text = invoice.Customer.AddressLine1;
-            CustomerAddressLine2.Text = invoice.Customer.AddressLine2;
-            CustomerAddressCity.Text = invoice.Customer.AddressCity;
-            CustomerAddressPostCode.Text = invoice.Customer.AddressPostCode;
+            CustomerAddressLine1.Text = Server.HtmlEncode(invoice.Customer.AddressLine1);
+            CustomerAddressLine2.Text = Server.HtmlEncode(invoice.Customer.AddressLine2);
+            CustomerAddressCity.Text = Server.HtmlEncode(invoice.Customer.AddressCity);
+            CustomerAddressPostCode.Text = Server.HtmlEncode(invoice.Customer.AddressPostCode);
 
             // Laundry & Linen Repeaters
             List<WorkloadInventory_Result> workloadItems = dataModel.GetWorkloadInventoryForInvoice(Id).ToList();

@@ -2,8 +2,8 @@ using System.Threading.Tasks;
 using Xunit;
 
 /// <summary>
-/// Seed.sql: Harbour Hotel (customer 1) owns workloads 1 and 2, invoices and dispatches 1 and 2 and
-/// bags 1 and 2; Mountain Lodge (customer 2) owns workload, invoice, dispatch and bag 3.
+/// Seed.sql: Harbour Hotel & Spa (customer 1) owns workloads 1 and 2, invoices and dispatches 1
+/// and 2 and bags 1 and 2; Mountain Lodge (customer 2) owns workload, invoice, dispatch and bag 3.
 /// </summary>
 public class CustomerPageTests
 {
@@ -13,7 +13,7 @@ public class CustomerPageTests
         var owner = await Site.SignedIn(Site.HarbourGuid, "harbour-pass");
         var other = await Site.SignedIn(Site.LodgeGuid, "lodge-pass");
 
-        Assert.Equal("Harbour Hotel", Site.Text(await owner.Get("/Invoice/1/1"), "CustomerName"));
+        Assert.Equal("Harbour Hotel &amp; Spa", Site.Text(await owner.Get("/Invoice/1/1"), "CustomerName"));
         Assert.Equal("", Site.Text(await other.Get("/Invoice/1/1"), "CustomerName"));
         Assert.Equal("", Site.Text(await other.Get("/Invoice/2/1"), "TotalLabel"));
         Assert.Equal("", Site.Text(await new Site().Get("/Invoice/1/1"), "CustomerName"));
@@ -34,6 +34,9 @@ public class CustomerPageTests
         Assert.Equal("R 68.40", Site.Text(page, "LinenTotalLabel"));
         Assert.Null(Site.Text(page, "FNBTotalLabel"));
         Assert.DoesNotContain("Napkin", page);
+        // The rows sit inside the page's own tables.
+        Assert.Matches("<table width=\"100%\" cellpadding=\"0\" border=\"1\">\\s*<tr>\\s*<td colspan=\"2\">\\s*<p align=\"right\">DISPATCH ID:\\s*<span id=\"DispatchIdLabel\"", page);
+        Assert.Matches("<table width=\"100%\" class=\"listings_table\">\\s*<tr", page);
         Assert.Matches("<tr >\\s*<td class=\"invoice_item\" style=\"color: red\">\\s*2\\s*&nbsp;x&nbsp;Large&nbsp;condemned", page);
         Assert.Matches("<tr style='display: none';>\\s*<td class=\"invoice_item\" style=\"color: red\">\\s*0\\s*&nbsp;x&nbsp;Small", page);
     }
@@ -45,7 +48,7 @@ public class CustomerPageTests
         var other = await Site.SignedIn(Site.LodgeGuid, "lodge-pass");
 
         var page = await owner.Get("/Dispatch/1/1");
-        Assert.Equal("Harbour Hotel", Site.Text(page, "CustomerName"));
+        Assert.Equal("Harbour Hotel &amp; Spa", Site.Text(page, "CustomerName"));
         Assert.Equal("PL-1001", Site.Text(page, "PrelistLabel"));
         Assert.Matches("<td>SEAL-A</td>\\s*<td>Laundry, Linen</td>", page);
         Assert.Equal("2", Site.Text(page, "NumberOfBagsLabel"));
@@ -73,7 +76,7 @@ public class CustomerPageTests
         var other = await Site.SignedIn(Site.LodgeGuid, "lodge-pass");
 
         var page = await owner.Get("/Label/1");
-        Assert.Equal("Harbour Hotel", Site.Text(page, "NameLabel"));
+        Assert.Equal("Harbour Hotel &amp; Spa", Site.Text(page, "NameLabel"));
         Assert.Equal("BAG-0001", Site.Text(page, "BagLabel"));
 
         Assert.Equal("", Site.Text(await other.Get("/Label/1"), "BagLabel"));

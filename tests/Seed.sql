@@ -1,6 +1,6 @@
 -- The tests' data, loaded into a new database: ids are given in order from 1.
 insert into Customers (Name, AddressLine1, AddressLine2, AddressCity, AddressPostCode) values
-    ('Harbour Hotel', '1 Dock Road', 'V&A Waterfront', 'Cape Town', '8002'),
+    ('Harbour Hotel & Spa', '1 Dock Road', 'V&A Waterfront', 'Cape Town', '8002'),
     ('Mountain Lodge', '9 Kloof Nek', NULL, 'Cape Town', '8001');
 insert into CustomerLogins values
     ('11111111-1111-1111-1111-111111111111', 1, 'harbour-pass'),

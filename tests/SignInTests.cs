@@ -17,7 +17,7 @@ public class SignInTests
 
         response = await site.SignIn(Site.HarbourGuid, "harbour-pass");
         Assert.Equal("/login.aspx", response.Headers.Location.OriginalString);
-        Assert.Contains("Harbour Hotel", await site.Get("/login.aspx"));
+        Assert.Contains("Harbour Hotel &amp; Spa", await site.Get("/login.aspx"));
     }
 
     [Fact]

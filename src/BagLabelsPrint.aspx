@@ -1,4 +1,4 @@
-<%@ Page Language="C#" Debug="true" CodeBehind="BagLabelsPrint.2.aspx.cs" Inherits="Root_BagLabelsPrint" Theme="PersonalLaundry" Title="Personal Laundry" %>
+<%@ Page Language="C#" Debug="true" CodeBehind="BagLabelsPrint.aspx.cs" Inherits="Root_BagLabelsPrint" Theme="PersonalLaundry" Title="Personal Laundry" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 <html xmlns="http://www.w3.org/1999/xhtml">

@@ -41,8 +41,7 @@ public partial class Root_BagLabelsPrint : System.Web.UI.Page
 
         if (Request.QueryString["BARCODE"] != null)
         {
-            String lURL1 = "~/Handlers/BarcodeHandler.ashx?value=" + Request.QueryString["BARCODE"];
-            BarcodeLabel.ImageUrl = lURL1;
+            BarcodeLabel.ImageUrl = "~/Handlers/BarcodeHandler.ashx?value=" + Request.QueryString["BARCODE"];
             // The fixed 60x50 pixel size keeps the barcode inside the 1.3in page height set by the
             // @page rule.
             BarcodeLabel.Height = 50;

@@ -126,7 +126,7 @@ public partial class Root_Invoice : System.Web.UI.Page
 
             // Totals
             double subTotal =
-                (double)workloadItems.
+                workloadItems.
                     Where(w => w.Cost.HasValue).
                         Sum(result => result.ItemCount*result.Cost/100.0).Value;
 
@@ -148,7 +148,7 @@ public partial class Root_Invoice : System.Web.UI.Page
 
             if (workloadLaundryItems.Count > 0)
             {
-                double itemTotal = (double)workloadLaundryItems.Sum(result => result.ItemCount * result.Cost / 100.0).Value;
+                double itemTotal = workloadLaundryItems.Sum(result => result.ItemCount * result.Cost / 100.0).Value;
                 // Group totals include VAT, unlike the subtotal line, so 50.00 in laundry shows as
                 // 57.00.
                 double itemTotalTax = itemTotal + (itemTotal * vat);
@@ -160,7 +160,7 @@ public partial class Root_Invoice : System.Web.UI.Page
 
             if (workloadLinenItems.Count > 0)
             {
-                double itemTotal = (double)workloadLinenItems.Sum(result => result.ItemCount * result.Cost / 100.0).Value;
+                double itemTotal = workloadLinenItems.Sum(result => result.ItemCount * result.Cost / 100.0).Value;
                 double itemTotalTax = itemTotal + (itemTotal * vat);
 
                 LinenTotalLabel.Text = string.Format("R {0}", itemTotalTax.ToString("F"));
@@ -170,7 +170,7 @@ public partial class Root_Invoice : System.Web.UI.Page
 
             if (workloadFNBItems.Count > 0)
             {
-                double itemTotal = (double)workloadFNBItems.Sum(result => result.ItemCount * result.Cost / 100.0).Value;
+                double itemTotal = workloadFNBItems.Sum(result => result.ItemCount * result.Cost / 100.0).Value;
                 double itemTotalTax = itemTotal + (itemTotal * vat);
 
                 FNBTotalLabel.Text = string.Format("R {0}", itemTotalTax.ToString("F"));

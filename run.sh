@@ -26,6 +26,8 @@ sql() { runuser -u postgres -- psql -X -q -v ON_ERROR_STOP=1 "$@"; }
 
 # $1 = new drops the database first.
 database() {
+  # a server that was killed leaves the lock of its socket, and a new one will not start beside it
+  pg_lsclusters -h | grep -q ' online ' || rm -f /var/run/postgresql/.s.PGSQL.*.lock
   service postgresql start
   until runuser -u postgres -- pg_isready -q; do sleep 1; done
   [ -n "$(sql -tAc "select 1 from pg_roles where rolname = 'laundry'")" ] || sql -c "create role laundry login password 'laundry'"
